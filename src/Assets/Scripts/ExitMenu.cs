@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ExitMenu : MonoBehaviour
+{
+    public void ExitGame()
+    {
+        Application.Quit();
+    }
+}
